@@ -36,7 +36,7 @@ namespace ObvaNex.Core.Storage.Data
                 {
                     AccessToken = json["access_token"].ToString();
                 }
-                if (json.ContainsKey("is_forever"))
+                if (json.ContainsKey("channeltype"))
                 {
                     ChannelType = json["channeltype"].ToString();
                 }

@@ -72,14 +72,14 @@ namespace ObvaNex.Core.Storage.DB.Manager
         }
 
         /// <summary>
-        /// The yyyyMMdd number is written into AppLaunchTimes, the same field the launch counter
-        /// uses. getdate reads it back from that field.
+        /// The yyyyMMdd number is written into date, apart from the launch counter. getdate reads
+        /// it back from that field.
         /// </summary>
         public static void adddate()
         {
             LeftStorageModel model = getCurrentLeftTimeModel();
 
-            model.AppLaunchTimes = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
+            model.date = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
 
             saveData(model);
 
@@ -88,7 +88,7 @@ namespace ObvaNex.Core.Storage.DB.Manager
         public static int getdate()
         {
             LeftStorageModel model = getCurrentLeftTimeModel();
-            return model.AppLaunchTimes;
+            return model.date;
         }
 
         public static bool getIsShowHuoDong()
