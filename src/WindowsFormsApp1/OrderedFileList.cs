@@ -20,7 +20,7 @@ namespace WindowsFormsApp1
                 {
                     _list.Add(file);
                 }
-                else
+                else if (index < isExists.Length)
                 {
                     isExists[index] = true;
                 }

@@ -113,6 +113,9 @@ namespace ObvaNex.Tests
 
             Assert.Equal(new[] { "a", "c", "d", "e" }, list.getFiles());
             Assert.Equal("a, c, d, e, ", list.ToString());
+
+            list.MakeOrder(new List<string> { "a", "f", "f" });
+            Assert.Equal(new[] { "a", "f" }, list.getFiles());
         }
     }
 }
