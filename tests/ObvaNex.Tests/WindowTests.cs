@@ -58,14 +58,19 @@ namespace ObvaNex.Tests
             main.Show();
             CachCenter.greateInstance().CurrentMainForm = main;
             AlertForm alert = null;
-            After(300, () => alert = Application.OpenForms.OfType<AlertForm>().Single(f => f.Visible));
+            Form owner = null;
+            After(300, () =>
+            {
+                alert = Application.OpenForms.OfType<AlertForm>().Single(f => f.Visible);
+                owner = alert.Owner;
+            });
 
             var watch = Stopwatch.StartNew();
             AlertControlCenter.createInstance().showType(AlertType.AlertType_succss, "saved");
 
             Assert.InRange(watch.ElapsedMilliseconds, 1400, 5000);
             Assert.Equal("saved", alert.titleLabel.Text);
-            Assert.Same(main, alert.Owner);
+            Assert.Same(main, owner);
             main.Close();
         }
 

@@ -42,6 +42,7 @@ namespace ObvaNex.Core.Storage.ControlCenter
                 {
                     createInstance().hide();
                     timer.Stop();
+                    timer.Dispose();
                 };
                 // 1.5 seconds gives 1500 ms.
                 timer.Interval = (int) TimeSpan.FromSeconds(1.5).TotalMilliseconds;
@@ -50,6 +51,8 @@ namespace ObvaNex.Core.Storage.ControlCenter
 
             // Blocks the caller; a loading pop-up returns only after hide() is called.
             dialog.ShowDialog(CachCenter.greateInstance().CurrentMainForm);
+            // A hidden modal form is not disposed by itself.
+            dialog.Dispose();
         }
         public void hide()
         {
