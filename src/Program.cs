@@ -14,7 +14,7 @@ namespace ObvaNex
         static void Main()
         {
             Form_Main form = new Form_Main();
-            CachCenter.greateInstance().CurrentMainForm = form;
+            CachCenter.createInstance().CurrentMainForm = form;
             DBLocalStorageManager.addLaunchTimes();
             Application.Run(form);
         }

@@ -41,7 +41,7 @@ namespace ObvaNex.Tests
             bool shown = false;
             After(300, () =>
             {
-                Form main = CachCenter.greateInstance().CurrentMainForm;
+                Form main = CachCenter.createInstance().CurrentMainForm;
                 shown = main is Form_Main && main.Visible;
                 main.Close();
             });
@@ -56,7 +56,7 @@ namespace ObvaNex.Tests
         {
             var main = new Form_Main();
             main.Show();
-            CachCenter.greateInstance().CurrentMainForm = main;
+            CachCenter.createInstance().CurrentMainForm = main;
             AlertForm alert = null;
             Form owner = null;
             After(300, () =>
@@ -79,7 +79,7 @@ namespace ObvaNex.Tests
         {
             var main = new Form_Main();
             main.Show();
-            CachCenter.greateInstance().CurrentMainForm = main;
+            CachCenter.createInstance().CurrentMainForm = main;
             var center = AlertControlCenter.createInstance();
             bool open = false;
             After(2000, () =>

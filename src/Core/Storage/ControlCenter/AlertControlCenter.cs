@@ -50,7 +50,7 @@ namespace ObvaNex.Core.Storage.ControlCenter
             }
 
             // Blocks the caller; a loading pop-up returns only after hide() is called.
-            dialog.ShowDialog(CachCenter.greateInstance().CurrentMainForm);
+            dialog.ShowDialog(CachCenter.createInstance().CurrentMainForm);
             // A hidden modal form is not disposed by itself.
             dialog.Dispose();
         }

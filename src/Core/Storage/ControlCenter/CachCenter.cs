@@ -15,7 +15,7 @@ namespace ObvaNex.Core.Storage.ControlCenter
         private static CachCenter _SingletonSecond = null;
 
         /// <summary>
-        /// The static constructor builds the one instance before first use, so greateInstance never
+        /// The static constructor builds the one instance before first use, so createInstance never
         /// returns null.
         /// </summary>
         static CachCenter()
@@ -23,7 +23,7 @@ namespace ObvaNex.Core.Storage.ControlCenter
             _SingletonSecond = new CachCenter();
         }
 
-         public static CachCenter greateInstance()
+         public static CachCenter createInstance()
         {
             return _SingletonSecond;
         }
