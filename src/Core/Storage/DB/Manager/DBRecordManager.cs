@@ -27,9 +27,7 @@ namespace ObvaNex.Core.Storage.DB.Manager
             using (IOdb odb = OdbFactory.Open(DB_PATH))
             {
                 IQuery query = odb.Query<RecordData>();
-                var save = query.Execute<RecordData>();
-                var data = save as List<RecordData>;
-                return data;
+                return query.Execute<RecordData>() as List<RecordData>;
             }
         }
 
